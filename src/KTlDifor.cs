@@ -91,20 +91,12 @@ namespace KTlDiforBD
         }
       }
       catch
-      (TimeoutException)
+      (TimeoutException timeoutException)
       {
-        // Unlike most operations, a timeout here also triggers reconnect and retry. An update the
-        // server may already have applied can therefore be sent a second time.
+        // After a timeout the connection is rebuilt but the updates are not sent again, because the
+        // server may already have applied them. The timeout is reported as an expired session.
         InicializaServer();
-        vObjRegresar = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-        if (vObjRegresar == null)
-        {
-          return System.DBNull.Value;
-        }
-        else
-        {
-          return vObjRegresar;
-        }
+        throw new COMException(timeoutException.GetType().FullName + Message);
       }
       catch (Exception gEx)
       {
@@ -539,8 +531,9 @@ namespace KTlDiforBD
       }
     }
     /// <summary>
-    /// EjecutarSQL is the only non-provider operation that reconnects and retries on both
-    /// communication errors and timeouts. A statement that timed out on the server may run twice.
+    /// EjecutarSQL is the only non-provider operation that reconnects and retries on communication
+    /// errors. A timeout reconnects without running the statement again, because it may already
+    /// have run on the server.
     /// </summary>
     public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
     {
@@ -568,14 +561,10 @@ namespace KTlDiforBD
         return pnRetorno;
 
       }
-      catch (TimeoutException)
+      catch (TimeoutException timeoutException)
       {
         InicializaServer();
-        object[] pData = (object[])pDataIN;
-        object[] pDataOut;
-        int pnRetorno = com.EjecutarSQL(pData, out pDataOut, out pStError);
-        pDataOUT = pDataOut;
-        return pnRetorno;
+        throw new COMException(timeoutException.GetType().FullName + "  " + Message);
       }
       catch (Exception gEx)
       {
@@ -801,14 +790,14 @@ namespace KTlDiforBD
     /// <summary>
     /// The channel is recreated from the last Set_Appserver arguments, then login is replayed from
     /// the stored input. A login result of 1 means error, and it is raised as a COMException. The
-    /// old channel is replaced without being closed or aborted.
+    /// old channel is aborted by Set_Appserver.
     /// </summary>
     private void InicializaServer()
     {
       Set_Appserver(this.g_valueA, this.g_valueB);
-      // ProgramLogin swallows transport failures and returns 0. A reconnect that cannot reach the
-      // server therefore does not throw here, and the operation that follows fails instead.
-      if(ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
+      // ProgramLogin answers 0 on a transport failure too, with the integer 0 in place of the data
+      // array, so that case is raised as well instead of retrying without a login.
+      if(ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1 || g_data_out is int)
       {
       	 throw new COMException(g_Txterror);
       }
@@ -823,6 +812,9 @@ namespace KTlDiforBD
       // same endpoint settings.
       this.g_valueA = valueA;
       this.g_valueB = valueB;
+      // The previous channel, if any, is aborted so that a reconnect does not leave it open.
+      if (com != null)
+        ((IClientChannel)com).Abort();
       com = new ServiceWrapper<IAppServerService>(valueA, valueB).Channel;
     }
 

@@ -170,20 +170,37 @@ namespace KTlDiforBD.Tests
     }
 
     [Fact]
-    public void AfterServerRestartRetryingCallsLogInAgainAndOthersReportTheExpiredSession()
+    public void AfterServerRestartRetryingCallsLogInAgainAndTimedOutWritesOrOthersReportTheExpiredSession()
     {
       Login();
       host.Close();
       host = AppServer.Program.Open(port);
+      int recsOut;
+      object parameters = "a";
+      object owner = null;
+      Assert.Equal("prov:select:1:a", difor.AS_GetRecords("prov", 1, out recsOut, 0, "select", ref parameters, ref owner));
+
+      // Under Mono a restart reaches the old channel as a timeout: writes must not be sent again.
       object dataOut;
       string error;
-      Assert.Equal(0, difor.EjecutarSQL(new object[] { "select 2" }, out dataOut, out error));
-      Assert.Equal("ana", ((object[])dataOut)[1]);
+      int errorCount;
+      Action[] calls = { () => difor.AS_ApplyUpdates("prov", "delta", -1, out errorCount, ref owner),
+        () => difor.EjecutarSQL(new object[] { "update" }, out dataOut, out error), () => difor.Generic(new object[] { "g" }, out dataOut) };
+      foreach (Action call in calls)
+      {
+        host.Close();
+        host = AppServer.Program.Open(port);
+        Assert.EndsWith(SessionText, Assert.Throws<COMException>(call).Message);
+      }
 
+      // A server that drops the connection fails the login inside the reconnect, which is raised.
+      Login();
       host.Close();
-      host = AppServer.Program.Open(port);
-      COMException ex = Assert.Throws<COMException>(() => difor.Generic(new object[] { "g" }, out dataOut));
-      Assert.EndsWith(SessionText, ex.Message);
+      TcpListener dropping = new TcpListener(IPAddress.Loopback, port);
+      dropping.Start();
+      dropping.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
+      Assert.Throws<COMException>(() => difor.AS_GetRecords("prov", 1, out recsOut, 0, "select", ref parameters, ref owner));
+      dropping.Stop();
     }
 
     [Fact]
