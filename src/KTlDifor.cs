@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
-using System.Net.NetworkInformation;
 using KTlDiforBD.ServiceReference;
 using KactusDiscovery;
 
@@ -485,9 +484,7 @@ namespace KTlDiforBD
       try
       {
         object[] pData = (object[])pDataIN;
-        int pnRetorno;
-        pnRetorno = com.GenerarRMT(pData);
-        return pnRetorno;
+        return com.GenerarRMT(pData);
       }
       catch (FaultException gEx)
       {
