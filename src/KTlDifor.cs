@@ -29,8 +29,8 @@ namespace KTlDiforBD
     private object g_data_in;
     private object g_data_out;
     private string g_Txterror;
-    private string g_valueA;
-    private string g_valueB;
+    private string g_host;
+    private string g_port;
 
     /// <summary>
     /// Esta propiedad sirve para almacenar el mensaje que se muestra cuando se supera el tiempo de duración de
@@ -791,7 +791,7 @@ namespace KTlDiforBD
     /// </summary>
     private void InicializaServer()
     {
-      Set_Appserver(this.g_valueA, this.g_valueB);
+      Set_Appserver(this.g_host, this.g_port);
       // ProgramLogin answers 0 on a transport failure too, with the integer 0 in place of the data
       // array, so that case is raised as well instead of retrying without a login.
       if(ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1 || g_data_out is int)
@@ -807,8 +807,8 @@ namespace KTlDiforBD
     {
       // The arguments are stored before the channel is created, so that a later reconnect uses the
       // same endpoint settings.
-      this.g_valueA = valueA;
-      this.g_valueB = valueB;
+      this.g_host = valueA;
+      this.g_port = valueB;
       // The previous channel, if any, is aborted so that a reconnect does not leave it open.
       if (com != null)
         ((IClientChannel)com).Abort();
